@@ -6,7 +6,14 @@ using Telerik.Web.UI;
 
 public partial class admin_systemsettings_default : System.Web.UI.Page
 {
+    protected PortalSettings PortalSettings = new PortalSettings();
+
     #region Protected Methods
+    protected void Page_Init(object sender, EventArgs e)
+    {
+        ViewStateUserKey = Session.SessionID;
+    }
+
     protected void Page_Load(object sender, EventArgs e)
     {
         // Defend against CSRF threats
@@ -34,6 +41,11 @@ public partial class admin_systemsettings_default : System.Web.UI.Page
                 throw new InvalidOperationException("Validation of Anti-XSRF token failed.");
             }
         }
+    }
+
+    protected void Close_Click(object sender, EventArgs e)
+    {
+        RedirectToTeamspace();
     }
     #endregion
 
